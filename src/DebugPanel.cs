@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using CommonData;
+using static CommonData;
 
 public class DebugPanel : MonoBehaviour
 {

@@ -12,6 +12,7 @@ public enum GameScreenType{
 	EVENT_EP_ED,				//イベントエピソードエンディング
 	GAME,						//ゲーム画面
 	GAME_LOAD,					//ゲーム画面再開
+	SUBUI,
 };
 
 /// <summary>

@@ -57,7 +57,7 @@ public class InputCtrl : MonoBehaviour
     }
 
     // ワールド座標系でのタッチの座標を取得
-    public Vector3 GetWoldToutchPos( Camera inCamera )
+    public Vector3 GetWoldToutchPos( Camera inCamera = null )
     {
         // The camera from GameData is fetched once and cached; a null inCamera falls back to it.
         if( m_Camera == null )
