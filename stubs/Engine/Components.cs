@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's built-in components: Camera, AudioSource (keeps clip, volume,
 // loop and whether it plays; there is no speaker), Animator (keeps the state played and its
-// parameters), Renderer, SpriteRenderer, Rigidbody(2D), Collider, Canvas, CanvasGroup. There is no
-// renderer or physics: these hold the values the game sets and reads.
+// parameters; its clips' events run as in Animation.cs), Renderer, SpriteRenderer, Rigidbody(2D),
+// Collider, Canvas, CanvasGroup. There is no renderer or physics: these hold the values the game
+// sets and reads.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -77,8 +78,12 @@ namespace UnityEngine
 		/// The state last played (stand-in extra for the host and tests).
 		public string currentState { get; private set; }
 		public float speed = 1.0f;
+		/// Its states are the controller's clips by name; the first is the default state.
+		public RuntimeAnimatorController runtimeAnimatorController;
+		[System.NonSerialized] internal float m_StateTime;
+		[System.NonSerialized] internal int m_NextEvent, m_Plays;
 
-		public void Play(string stateName) { currentState = stateName; }
+		public void Play(string stateName) { currentState = stateName; m_StateTime = 0; m_NextEvent = 0; m_Plays++; }
 		public void Play(string stateName, int layer) { Play(stateName); }
 		public void Play(string stateName, int layer, float normalizedTime) { Play(stateName); }
 		public void SetBool(string name, bool value) { m_Bools[name] = value; }

@@ -19,6 +19,7 @@ namespace UnityEngine
 		static List<KeyValuePair<Object, float>> s_DestroyQueue = new List<KeyValuePair<Object, float>>();
 		static int s_BuildDepth;
 		static bool s_BuildingAsset;
+		static Stack<bool> s_OuterAsset = new Stack<bool>();	// a prefab loaded while a scene builds
 		static int s_Order;
 		internal static SceneData s_BuildScene;
 		static Dictionary<string, MethodInfo> s_Methods = new Dictionary<string, MethodInfo>();
@@ -35,7 +36,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject r in s_Roots.ToArray()) MarkDestroyed(r);
 			s_Roots.Clear(); s_Behaviours.Clear(); s_PendingAwake.Clear(); s_Coroutines.Clear(); s_DestroyQueue.Clear();
-			s_BuildDepth = 0; s_BuildingAsset = false; s_BuildScene = null;
+			s_BuildDepth = 0; s_BuildingAsset = false; s_BuildScene = null; s_OuterAsset.Clear();
 			SceneManager.ResetScenes();
 			Resources.ResetCache();
 			PlayerPrefs.Reload();
@@ -56,6 +57,7 @@ namespace UnityEngine
 			Broadcast("FixedUpdate");
 			Broadcast("Update");
 			RunCoroutines();
+			AnimatorClock.UpdateAll();
 			Broadcast("LateUpdate");
 			GUI.BeginFrame();
 			foreach (MonoBehaviour mb in s_Behaviours.ToArray())
@@ -91,11 +93,13 @@ namespace UnityEngine
 		/// Builds objects as a scene or prefab stand-in does: Awake waits until the build is complete.
 		public static void BeginBuild(bool asset = false)
 		{
-			if (s_BuildDepth == 0) s_BuildingAsset = asset;
+			s_OuterAsset.Push(s_BuildingAsset);
+			if (s_BuildDepth == 0 || asset) s_BuildingAsset = asset;
 			s_BuildDepth++;
 		}
 		public static void EndBuild()
 		{
+			s_BuildingAsset = s_OuterAsset.Pop();
 			if (--s_BuildDepth > 0) return;
 			s_BuildingAsset = false;
 			MonoBehaviour[] pending = s_PendingAwake.ToArray();
