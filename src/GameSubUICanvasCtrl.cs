@@ -300,6 +300,9 @@ public class GameSubUICanvasCtrl : Canvas2DUICtrl
 			case UIWndEventType.NOTICE:
 				m_NoticePanel.OpneWindow (fg,pram);
 				break;
+			case UIWndEventType.ACCOUNTING:
+				m_AccountingPanel.OpneWindow (fg);
+				break;
 
 			
 
