@@ -683,11 +683,11 @@ public class GameCanvasCtrl : Canvas2DUICtrl {
 
 		}
 
+		//普通にメッセージ表示（OpneWindowが3秒設定に戻すので、設定より先に開く）
+		m_MassagePanel.OpneWindow(0);
+
 		//メッセージの背景消す設定なのか
 		m_MassagePanel.m_MassageFadeCancelFg = MassageFadeCancelFg;
-
-		//普通にメッセージ表示
-		m_MassagePanel.OpneWindow(0);
 		m_MassagePanel.SetMassage( data00, data01, data02 );
 		
 	}
