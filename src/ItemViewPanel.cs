@@ -29,6 +29,7 @@ public class ItemViewPanel : PanelWindowCtrl
 
 	public override void OpneWindow (int fg)
 	{
+		InitWindowItem (fg);
 		base.OpneWindow (fg);
 	}
 	
@@ -39,6 +40,10 @@ public class ItemViewPanel : PanelWindowCtrl
 
 	private void InitWindowItem (int fg)
 	{
+		// fg is the item ID: only that item's detail shows.
+		foreach (ItemDeatilEventTapCtrl detail in GetComponentsInChildren<ItemDeatilEventTapCtrl> (true)) {
+			detail.gameObject.SetActive (detail.m_ItemID == fg);
+		}
 	}
 
 
