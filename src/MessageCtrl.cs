@@ -71,6 +71,7 @@ public class MessageCtrl : MonoBehaviour
 	public void OpenWindow (int charaID = -1)
 	{
 		FadeCancelFg = true;
+		Timer = 0;
 		anim.gameObject.SetActive (true);
 		anim.Play ("Open");
 		MessageBG_SC.SetActive (true);
