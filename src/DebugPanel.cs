@@ -54,7 +54,7 @@ public class DebugPanel : MonoBehaviour
         }
 
         IsDebug = !IsDebug;
-        gameObject.SetActive(!IsDebug);
+        gameObject.SetActive(IsDebug);
     }
 
     public void UpdateGameState()
