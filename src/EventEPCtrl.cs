@@ -148,7 +148,7 @@ public class EventEPCtrl : MonoBehaviour
 			}
 		}
 		for (int i = 0; i < CharaArea.Length; i++) {
-			CharaArea [i].GetComponentInChildren<Animator> ().Play ("Stay");
+			CharaArea [i].GetComponentInChildren<Animator> (true).Play ("Stay");
 		}
 		bgAnim.Play ("Stay");
 		bgAnim_In.Play ("Stay");
