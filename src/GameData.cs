@@ -408,8 +408,7 @@ public class GameData : SingletonMonoBehaviour<GameData> {
 	static public DateTime GetNowDayTime(){ 		//デバックで入力値を加算して返す
 		System.DateTime	now= DateTime.Now;
 		if(m_debug_add_day!=0)now = now.AddDays(m_debug_add_day);
-		// Adds months, not minutes, despite the field name; GetToDay does the same.
-		if(m_debug_add_minute!=0)now = now.AddMonths(m_debug_add_minute);
+		if(m_debug_add_minute!=0)now = now.AddMinutes(m_debug_add_minute);
 		return now;
 	}
 	static public string GetNowDayTimeStr(){ 		//デバックで入力値を加算して返す
@@ -418,7 +417,7 @@ public class GameData : SingletonMonoBehaviour<GameData> {
 	static public DateTime GetToDay(){ 				//デバックで入力値を加算して返す
 		System.DateTime	now= DateTime.Today;
 		if(m_debug_add_day!=0)now = now.AddDays(m_debug_add_day);
-		if(m_debug_add_minute!=0)now = now.AddMonths(m_debug_add_minute);
+		if(m_debug_add_minute!=0)now = now.AddMinutes(m_debug_add_minute);
 		return now;
 	}
 
