@@ -495,7 +495,7 @@ public class BGCtrlPanel : PanelWindowCtrl
             
             // Only a downward swipe of more than 75 units goes back a room; the X movement is not
             // used.
-            if (py < -75.0f)
+            if (py > 75.0f)
             {//下
                 OnButtonEvent(0);
             }

@@ -31,7 +31,7 @@ public abstract class GamePlay : World
 
 public class GameSceneTests : GamePlay
 {
-	void Swipe(float dy) { Player.Touch(320, 500); Player.Move(320, 500 + dy); Player.Release(320, 500 + dy); Player.Wait(1); }
+	void Swipe(float down) { Player.Touch(320, 500); Player.Move(320, 500 - down); Player.Release(320, 500 - down); Player.Wait(1); }
 
 	// A5
 	[Fact]
@@ -174,6 +174,7 @@ public class GameSceneTests : GamePlay
 		Player.Wait(1);
 		Assert.Equal(2, Room);
 		Swipe(50);
+		Swipe(-100);
 		Assert.Equal(2, Room);
 		Swipe(100);
 		Assert.Equal(0, Room);
