@@ -11,7 +11,6 @@ namespace UnityEngine
 	{
 		public bool orthographic = true;
 		public float orthographicSize = 5.68f;
-		public float depth;
 
 		public static Camera main
 		{
@@ -48,7 +47,6 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1.0f;
 		public bool loop;
-		public bool mute;
 		public bool playOnAwake = true;
 		[System.NonSerialized] bool m_Playing;
 		[System.NonSerialized] float m_Started;

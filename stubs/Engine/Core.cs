@@ -75,7 +75,6 @@ namespace UnityEngine
 			File.WriteAllBytes(path, Texture2D.BlankPng);
 			Debug.Log("CaptureScreenshot: " + path);
 		}
-		public static void Quit() { }
 	}
 
 	public static class Screen
@@ -109,13 +108,12 @@ namespace UnityEngine
 	public static class Input
 	{
 		static Vector3 s_MousePosition;
-		static bool s_Held, s_Down, s_Up;
+		static bool s_Down, s_Up;
 		static HashSet<KeyCode> s_KeysDown = new HashSet<KeyCode>();
 
 		public static Vector3 mousePosition { get { return s_MousePosition; } }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && s_Down; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && s_Up; }
-		public static bool GetMouseButton(int button) { return button == 0 && s_Held; }
 		public static int touchCount { get { return 0; } }
 		public static Touch[] touches { get { return new Touch[0]; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
@@ -124,13 +122,13 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key) { return false; }
 
 		/// Host input: a press, a drag and a release of the left mouse button, and a key press.
-		public static void HostTouch(float x, float y) { s_MousePosition = new Vector3(x, y, 0); s_Held = true; s_Down = true; }
+		public static void HostTouch(float x, float y) { s_MousePosition = new Vector3(x, y, 0); s_Down = true; }
 		public static void HostMove(float x, float y) { s_MousePosition = new Vector3(x, y, 0); }
-		public static void HostRelease(float x, float y) { s_MousePosition = new Vector3(x, y, 0); s_Held = false; s_Up = true; }
+		public static void HostRelease(float x, float y) { s_MousePosition = new Vector3(x, y, 0); s_Up = true; }
 		public static void HostKey(KeyCode key) { s_KeysDown.Add(key); }
 
 		internal static void EndFrame() { s_Down = false; s_Up = false; s_KeysDown.Clear(); }
-		internal static void ResetInput() { EndFrame(); s_Held = false; s_MousePosition = Vector3.zero; }
+		internal static void ResetInput() { EndFrame(); s_MousePosition = Vector3.zero; }
 	}
 
 	public struct LayerMask

@@ -118,7 +118,6 @@ namespace UnityEngine
 		public void StopCoroutine(Coroutine routine) { Runtime.StopCoroutines(this, c => c == routine); }
 		public void StopAllCoroutines() { Runtime.StopCoroutines(this, c => true); }
 		public void Invoke(string methodName, float time) { StartCoroutine(Runtime.InvokeLater(this, methodName, time)); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public sealed class GameObject : Object

@@ -37,17 +37,9 @@ namespace UnityEngine.EventSystems
 
 	public class UIBehaviour : MonoBehaviour { }
 
-	public class EventSystem : UIBehaviour
-	{
-		public static EventSystem current { get; set; }
-	}
+	public class EventSystem : UIBehaviour { }
 
-	public abstract class AbstractEventData
-	{
-		protected bool m_Used;
-		public virtual void Use() { m_Used = true; }
-		public virtual bool used { get { return m_Used; } }
-	}
+	public abstract class AbstractEventData { }
 
 	public class BaseEventData : AbstractEventData
 	{
@@ -115,7 +107,6 @@ namespace UnityEngine.UI
 	public class Selectable : UIBehaviour
 	{
 		public bool interactable = true;
-		public Graphic targetGraphic;
 		public bool IsInteractable() { return interactable; }
 	}
 
@@ -139,42 +130,12 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class Toggle : Selectable
-	{
-		public class ToggleEvent : UnityEvent<bool> { }
-		[NonSerialized] public ToggleEvent onValueChanged = new ToggleEvent();
-		public ToggleGroup group;
-		[SerializeField] bool m_IsOn;
-		public bool isOn
-		{
-			get { return m_IsOn; }
-			set
-			{
-				if (value == m_IsOn) return;
-				m_IsOn = value;
-				if (value && group != null) group.NotifyOn(this);
-				onValueChanged.Invoke(value);
-			}
-		}
-	}
-
-	public class ToggleGroup : UIBehaviour
-	{
-		public bool allowSwitchOff;
-		internal void NotifyOn(Toggle on)
-		{
-			foreach (Toggle t in transform.root.gameObject.GetComponentsInChildren<Toggle>(true))
-				if (t != on && t.group == this) t.isOn = false;
-		}
-	}
+	public class ToggleGroup : UIBehaviour { }
 
 	public class ScrollRect : UIBehaviour
 	{
 		public float horizontalNormalizedPosition;
 		public float verticalNormalizedPosition;
-		public RectTransform content;
-		public bool horizontal = true;
-		public bool vertical = true;
 	}
 }
 
