@@ -45,9 +45,24 @@ public static class Build
 		return b;
 	}
 
-	public static T Inactive<T>(T c) where T : Component
+	public static GameObject Inactive(GameObject go)
 	{
-		c.gameObject.SetActive(false);
-		return c;
+		go.SetActive(false);
+		return go;
+	}
+
+	/// The point (CM) panel of the episode and game screens, its buttons sending these ids.
+	public static PointCMPanel PointCMPanel(GameObject canvas, UnityAction<int> onButton, int play, int exit, int ok)
+	{
+		GameObject cmp = Ui("PointCMPanel", canvas, typeof(PointCMPanel));
+		PointCMPanel cm = cmp.GetComponent<PointCMPanel>();
+		cm.bgImg = cmp.GetComponent<Image>();
+		cm.BG = new[] { new Sprite { name = "PointCMBG0" }, new Sprite { name = "PointCMBG1" } };
+		cm.pointMessageText = Text("PointMessage", cmp);
+		cm.wordMessageText = Text("WordMessage", cmp);
+		cm.playCMBtn = Button("PlayCMBtn", cmp, () => onButton(play)).gameObject;
+		cm.exitCMBtn = Button("ExitCMBtn", cmp, () => onButton(exit)).gameObject;
+		cm.OKBtn = Button("OKBtn", cmp, () => onButton(ok)).gameObject;
+		return cm;
 	}
 }

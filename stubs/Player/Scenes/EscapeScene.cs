@@ -41,7 +41,7 @@ public static partial class SceneStandIns
 		life.ItemView = Build.Ui("ItemView", life.Window);
 
 		DialogCtrl dialog = Build.Ui<DialogCtrl>("Dialog", null);
-		dialog.dialogPanel = Escape.Off(Build.Ui("DialogPanel", dialog.gameObject));
+		dialog.dialogPanel = Build.Inactive(Build.Ui("DialogPanel", dialog.gameObject));
 		dialog.message = Build.Text("Message", dialog.dialogPanel);
 		Build.Button("OK", dialog.dialogPanel, dialog.OnTapOK);
 
@@ -49,7 +49,7 @@ public static partial class SceneStandIns
 		gm.helpPanels = new GameObject[3];
 		for (int i = 0; i < 3; i++)
 		{
-			GameObject panel = gm.helpPanels[i] = Escape.Off(Build.Ui("Help" + i, help));
+			GameObject panel = gm.helpPanels[i] = Build.Inactive(Build.Ui("Help" + i, help));
 			Build.Button("Close", panel, () => panel.SetActive(false));
 		}
 
@@ -63,12 +63,6 @@ public static partial class SceneStandIns
 
 	static class Escape
 	{
-		internal static GameObject Off(GameObject go)
-		{
-			go.SetActive(false);
-			return go;
-		}
-
 		internal static Sprite[] Sprites(string name, int n)
 		{
 			return Enumerable.Range(0, n).Select(i => new Sprite { name = name + "_" + i }).ToArray();
@@ -136,8 +130,8 @@ public static partial class SceneStandIns
 			GameObject room = Build.Ui("Room", zoom.gameObject);
 			foreach (int id in new[] { 1, 3, 2001 })
 				Build.Ui("Parts" + id, room, typeof(PartsDispCtrl)).GetComponent<PartsDispCtrl>().currentPartsID = id;
-			zoom.zoomViews = new[] { room, Off(Build.Ui("Zoom1", zoom.gameObject)), Off(Build.Ui("Ending", zoom.gameObject)) };
-			zoom.zoomIcon = Off(Build.Ui("ZoomIcon", stage));
+			zoom.zoomViews = new[] { room, Build.Inactive(Build.Ui("Zoom1", zoom.gameObject)), Build.Inactive(Build.Ui("Ending", zoom.gameObject)) };
+			zoom.zoomIcon = Build.Inactive(Build.Ui("ZoomIcon", stage));
 
 			ItemAreaCtrl area = dm.itemArea = Build.Ui<ItemAreaCtrl>("ItemArea", stage);
 			area.ItemTab = new ItemTabCtrl[8];
@@ -163,8 +157,8 @@ public static partial class SceneStandIns
 			Anim(lv, "Open>FinishOpen_Kirakira", "Close>FinishClose_Kirakira>DeleteSelf");
 
 			MessageCtrl msg = dm.message = Build.Ui<MessageCtrl>("Message", stage);
-			msg.MessageBG_SC = Off(Build.Ui("MessageBG_SC", msg.gameObject));
-			msg.MessageBG_ZM = Off(Build.Ui("MessageBG_ZM", msg.gameObject));
+			msg.MessageBG_SC = Build.Inactive(Build.Ui("MessageBG_SC", msg.gameObject));
+			msg.MessageBG_ZM = Build.Inactive(Build.Ui("MessageBG_ZM", msg.gameObject));
 			GameObject win = Build.Ui("Window", msg.gameObject, typeof(CallAnimation));
 			Anim(win, "Open", "Close>DeleteSelf");
 			Build.Ui("CharaIcon", win, typeof(CharaIconCtrl));
@@ -179,7 +173,7 @@ public static partial class SceneStandIns
 			header.Home = Build.Ui("Home", btns);
 			header.Hint = Build.Button("Hint", btns, () => header.OpenWindow(1)).gameObject;
 			header.Stamina = Build.Button("Stamina", btns, () => header.OpenWindow(2)).gameObject;
-			header.Help = Off(Build.Button("Help", btns, () => GameManager.ShowHelp(0, true)).gameObject);
+			header.Help = Build.Inactive(Build.Button("Help", btns, () => GameManager.ShowHelp(0, true)).gameObject);
 			header.staminaText = Build.Text("StaminaText", btns);
 
 			// Shown at the start so that HeaderCtrl.Start finds its text; its default state closes it.
@@ -205,7 +199,7 @@ public static partial class SceneStandIns
 		static StaminaCMPanel StaminaWindow(HeaderCtrl header, string name, bool clear, AdfuriCtrl adfuri)
 		{
 			StaminaCMPanel p = Build.Ui(name, header.gameObject, typeof(StaminaCMPanel)).GetComponent<StaminaCMPanel>();
-			Off(p.gameObject);
+			Build.Inactive(p.gameObject);
 			GameObject w = Build.Ui(clear ? "WindowClear" : "Window", p.gameObject);
 			if (clear) p.windowClear = w;
 			else p.window = w;
@@ -219,7 +213,7 @@ public static partial class SceneStandIns
 
 		internal static void DebugScreen()
 		{
-			GameObject go = Off(Build.Obj("DebugCanvas", null, typeof(RectTransform), typeof(Canvas), typeof(DebugPanel)));
+			GameObject go = Build.Inactive(Build.Obj("DebugCanvas", null, typeof(RectTransform), typeof(Canvas), typeof(DebugPanel)));
 			DebugPanel dbg = go.GetComponent<DebugPanel>();
 			dbg.StageText = Build.Text("StageText", go);
 			dbg.FlgText = Build.Text("FlgText", go);
@@ -254,7 +248,7 @@ public static partial class SceneStandIns
 			CoverCtrl cover = overlay.Cover = Build.Ui("Cover", overlay.gameObject, typeof(CoverCtrl)).GetComponent<CoverCtrl>();
 			cover.FadeImage = cover.GetComponent<Image>();
 			cover.FadeImage.color = new Color(0, 0, 0, 0);
-			cover.LoadingObj = Off(Build.Ui("Loading", cover.gameObject));
+			cover.LoadingObj = Build.Inactive(Build.Ui("Loading", cover.gameObject));
 			overlay.EffectRect = Build.Ui<RectTransform>("Effect", overlay.gameObject);
 			overlay.FlashPrefab = Resources.Load<GameObject>("Prefabs/FlashEffect");
 		}

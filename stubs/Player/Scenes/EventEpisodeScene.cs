@@ -22,15 +22,7 @@ public static partial class SceneStandIns
 		panel.m_IpImage01 = Build.Ui("IpImage01", epp);
 		Build.Button("NextBt", epp, () => ep.OnButtonEvent(1));
 
-		GameObject cmp = Build.Ui("PointCMPanel", canvas, typeof(PointCMPanel));
-		PointCMPanel cm = ep.m_PointCMPanel = cmp.GetComponent<PointCMPanel>();
-		cm.bgImg = cmp.GetComponent<Image>();
-		cm.BG = new[] { new Sprite { name = "PointCMBG0" }, new Sprite { name = "PointCMBG1" } };
-		cm.pointMessageText = Build.Text("PointMessage", cmp);
-		cm.wordMessageText = Build.Text("WordMessage", cmp);
-		cm.playCMBtn = Build.Button("PlayCMBtn", cmp, () => ep.OnButtonEvent(201)).gameObject;
-		cm.exitCMBtn = Build.Button("ExitCMBtn", cmp, () => ep.OnButtonEvent(202)).gameObject;
 		// The episode's switch names no id for OK: it leaves, as cancel does.
-		cm.OKBtn = Build.Button("OKBtn", cmp, () => ep.OnButtonEvent(202)).gameObject;
+		ep.m_PointCMPanel = Build.PointCMPanel(canvas, ep.OnButtonEvent, 201, 202, 202);
 	}
 }

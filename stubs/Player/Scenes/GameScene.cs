@@ -129,15 +129,7 @@ public static partial class SceneStandIns
 		}
 		Build.Button("UnselectBt", bar, () => game.OnButtonEvent(107));
 
-		GameObject cmp = Build.Ui("PointCMPanel", canvas, typeof(PointCMPanel));
-		PointCMPanel cm = game.m_PointCMPanel = cmp.GetComponent<PointCMPanel>();
-		cm.bgImg = cmp.GetComponent<Image>();
-		cm.BG = new[] { new Sprite { name = "PointCMBG0" }, new Sprite { name = "PointCMBG1" } };
-		cm.pointMessageText = Build.Text("PointMessage", cmp);
-		cm.wordMessageText = Build.Text("WordMessage", cmp);
-		cm.playCMBtn = Build.Button("PlayCMBtn", cmp, () => game.OnButtonEvent(105)).gameObject;
-		cm.exitCMBtn = Build.Button("ExitCMBtn", cmp, () => game.OnButtonEvent(108)).gameObject;
-		cm.OKBtn = Build.Button("OKBtn", cmp, () => game.OnButtonEvent(110)).gameObject;
+		game.m_PointCMPanel = Build.PointCMPanel(canvas, game.OnButtonEvent, 105, 108, 110);
 
 		GameObject hp = Build.Ui("HintPanel", canvas, typeof(HintPanel));
 		HintPanel hint = game.m_HintPanel = hp.GetComponent<HintPanel>();

@@ -18,7 +18,7 @@ public static partial class SceneStandIns
 		sub.m_OptionBt = Build.Button("OptionBt", canvas, () => sub.OnButtonEvent(3)).gameObject;
 		sub.m_StatusBt = Build.Button("StatusBt", canvas, () => sub.OnButtonEvent(5)).gameObject;
 		sub.m_PresentBt = Build.Button("PresentBt", canvas, () => sub.OnButtonEvent(13)).gameObject;
-		sub.m_PresentEffect = Build.Inactive(Build.Ui<Image>("PresentEffect", canvas)).gameObject;
+		sub.m_PresentEffect = Build.Inactive(Build.Ui("PresentEffect", canvas));
 		Build.Button("AdBt", canvas, () => sub.OnButtonEvent(1));
 		Build.Button("ShopBt", canvas, () => sub.OnButtonEvent(16));
 		Build.Button("SlotBt", canvas, () => sub.OnButtonEvent(9));
