@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// A19: mouse input through InputCtrl, the touch effect unit and the line effect.
-public class TouchEffectTests : World
+public class TouchEffectTests : GamePlay
 {
 	InputCtrl StartMain()
 	{
@@ -12,11 +12,13 @@ public class TouchEffectTests : World
 	}
 
 	[Fact]
-	public void TapShowsTheTouchEffectWhichFadesAndRemovesItself()
+	public void TapInTheGameShowsTheTouchEffectWhichFadesAndRemovesItself()
 	{
-		StartMain();
-		Player.Touch(320, 568);
-		Player.Release(320, 568);
+		// room 3 shows the camera item, whose name is also the game camera's
+		EnterGame();
+		Tap("Room00/ToRoom03", 1);
+		Player.Touch(320, 500);
+		Player.Release(320, 500);
 		Player.Frame();
 		GameObject eff = Runner.Find("SCREEN2D/SystemEffect/EF_TOUCH_POINT");
 		SpriteRenderer sr = eff.GetComponent<SpriteRenderer>();

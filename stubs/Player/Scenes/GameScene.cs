@@ -13,6 +13,9 @@ public static partial class SceneStandIns
 		ui.m_line_effect = new Texture2D(1, 1) { name = "line_effect" };
 		ui.m_massage00 = new Texture2D(1, 1) { name = "massage00" };
 		ui.m_massage01 = new Texture2D(1, 1) { name = "massage01" };
+		// The game screen's camera, built before the canvas so that GameObject.Find("Camera") meets it
+		// before the camera item of room 3.
+		Build.Obj("Camera", null, typeof(Camera));
 
 		GameObject pac = Build.Obj("UIPac");
 		GameCanvasCtrl game = Build.Ui<GameCanvasCtrl>("MainCanvas", pac);
