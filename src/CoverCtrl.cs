@@ -39,14 +39,14 @@ public class CoverCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Replaces the stored callback even when the fade is refused; returns false while a fade is
-    /// already running.
+    /// Stores the callback only when the fade starts; returns false while a fade is already
+    /// running.
     /// </summary>
     public bool Fade( bool isin, OnFade onfade = null )
     {
-        this.onfade = onfade;
         if( State == CoverCtrl.States.Stay || State == CoverCtrl.States.None )
         {
+            this.onfade = onfade;
             if( isin )
             {
                 StartCoroutine( FadeIn() );

@@ -35,9 +35,9 @@ public class SmallPiecesTests : EscapeWorld
 		Assert.Equal(1, cover.FadeImage.color.a);
 
 		Assert.True(cover.Fade(false, report));
-		Assert.False(cover.Fade(true, report));
+		Assert.False(cover.Fade(true, s => reported = 42));
 		Player.Wait(0.5f);
-		Assert.Equal(-1, reported);	// None
+		Assert.Equal(-1, reported);	// None, told to the running fade's caller
 		Assert.Equal(0, cover.FadeImage.color.a);
 		Assert.False(cover.FadeImage.raycastTarget || cover.LoadingObj.activeSelf);
 	}
