@@ -674,7 +674,7 @@ public class GameCanvasCtrl : Canvas2DUICtrl {
 	DoMassage( string data00, string data01 = "", string data02 = "", bool MassageFadeCancelFg = true)
 	{
 		//フラグ　背景切り替え中の演出で無視設定（カットINのサイドリボン台詞用）
-		if( m_MassagePanel.m_MassageFadeCancelFg == true ){
+		if( MassageFadeCancelFg == true ){
 			// A message that is set to close on background change is dropped while a background
 			// transition is running.
 			if( m_BGCtrlPanel.IsChengeBG() == true ){

@@ -121,6 +121,7 @@ public class GameSceneTests : GamePlay
 		Player.Screen();
 		Tap("Room06/Door");
 		Assert.Equal(new[] { "SE_08", "SE_04" }, Player.Screen().Split('\n').Where(l => l.StartsWith("played: ")).Select(l => l.Split(' ')[1]));
+		Game.DoMassage("あ");	// a line that closes on a move is dropped during one
 		Player.Wait(1);
 		Assert.Equal(11, Room);
 		Assert.Contains(Msg + "よし、脱出だ！", Player.Screen());
