@@ -455,8 +455,9 @@ public class GameData : SingletonMonoBehaviour<GameData> {
 	///////////////------------------------------------
 	public bool IsPause(){	 return m_PauseFg; }
 	public void	SetPause(bool fg)	{
-		// Ignored outside the game scene, so the pause flag cannot change on other screens.
-		if(m_SceneType!=SceneManagerType.GAME)return;
+		// Pausing is ignored outside the game scene; resuming always runs, so a scene change
+		// ends a pause.
+		if(fg && m_SceneType!=SceneManagerType.GAME)return;
 
 		m_PauseFg = fg;
 		if(m_PauseFg) {
@@ -538,7 +539,7 @@ public class GameData : SingletonMonoBehaviour<GameData> {
 			}
 		}
 
-		// Set before the switch because SetPause returns early unless m_SceneType is already GAME.
+		// Set before the switch, which reads it.
 		m_SceneType = scene_fg;
 		switch(m_SceneType) {
 			case SceneManagerType.TITLE:

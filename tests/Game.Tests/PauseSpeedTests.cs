@@ -61,5 +61,11 @@ public class PauseSpeedTests : World
 		Assert.Equal(3f, Time.timeScale);
 		gd.SetGameSpeed3X(false);
 		Assert.Equal(1f, Time.timeScale);
+
+		gd.SetPause(true);
+		gd.ChageScneFromID(GameScreenType.GAME, GameScreenType.TITLE);
+		Player.Wait(4);
+		Assert.False(gd.IsPause());	// leaving the game ends its pause
+		Assert.True(gd.IsButtonOperation());
 	}
 }
