@@ -36,13 +36,14 @@ public class CharacterCtrl : MonoBehaviour
     {
         Body.enabled = id >= 0;
 
-				// Body 2 is kept enabled but made fully transparent. The alpha is not restored
-				// when a later ID is set.
+				// Body 2 is kept enabled but made fully transparent. A later ID makes it opaque
+				// again.
 				if (id == 2) {
 					Color c = new Color(1,1,1,0);
 					Body.color = c;
 					return;
 				} else if (id >= 0) {
+            Body.color = new Color(1,1,1,1);
             Body.sprite = BodySp[id];
         }
 		
@@ -61,6 +62,7 @@ public class CharacterCtrl : MonoBehaviour
 
         if (id >= 0)
         {
+            Face.color = new Color(1,1,1,1);
             if (body == 0)
             {
                 Face.sprite = FaceSp1[id];

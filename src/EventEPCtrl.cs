@@ -65,15 +65,15 @@ public class EventEPCtrl : MonoBehaviour
 
 	public void SetData (ADVData advData)
 	{
-		// Effect 100 resets the first character's animator to "Off" before the rest of the scene
-		// is set up.
+		// Effect 100 sets the first character's animator to "Off"; SetEffect plays it again after
+		// resetting every character to "Stay".
 		if (advData.EffectID == 100) {
 			CharaArea [0].GetComponentInChildren<Animator> (true).Play ("Off");
 		}
 
 		SetBG (advData.BGID);
-		SetBallon (advData.SpeakerID);
 		SetText (advData.Message);
+		SetBallon (advData.SpeakerID);
 
 		var array = advData.ImageIDs;
 		// ImageIDs is read as [area, 0] = face and [area, 1] = body for three areas; a negative ID
@@ -114,7 +114,8 @@ public class EventEPCtrl : MonoBehaviour
 	public void SetBG (int id)
 	{
 		BG.gameObject.SetActive (id >= 0);
-		BG.sprite = bgSpr [id];
+		if (id >= 0)
+			BG.sprite = bgSpr [id];
 	}
 
 	public void SetBallon (int id)
@@ -141,7 +142,7 @@ public class EventEPCtrl : MonoBehaviour
 		Animator bgAnim_In = FadeBG_In.GetComponent<Animator> ();
 
 		if (area != -1) {
-			anim = CharaArea [area].GetComponentInChildren<Animator> ();
+			anim = CharaArea [area].GetComponentInChildren<Animator> (true);
 		} else {
 			for (int i = 0; i < CharaArea.Length; i++) {
 					
@@ -222,6 +223,7 @@ public class EventEPCtrl : MonoBehaviour
 			break;
 
 		case 100:
+			CharaArea [0].GetComponentInChildren<Animator> (true).Play ("Off");
 			break;
 
 		default:

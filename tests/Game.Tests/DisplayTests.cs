@@ -149,5 +149,20 @@ public class DisplayTests : EscapeWorld
 		ep.SetData(line);
 		Assert.False(ep.MsgBaloon.activeSelf);
 		Assert.Equal("BlackIn", ep.FadeBG_In.GetComponent<Animator>().currentState);
+
+		line.BGID = line.SpeakerID = -1;
+		line.Message = "う";
+		line.EffectPresenter = 1;
+		line.EffectID = 4;
+		line.ImageIDs = new[,] { { 1, 0 }, { -1, -1 }, { 0, 0 } };
+		ep.SetData(line);
+		Assert.False(ep.BG.gameObject.activeSelf || ep.MsgBaloon.activeSelf);
+		Assert.Equal("FadeOut", ep.CharaArea[1].GetComponent<Animator>().currentState);
+		Assert.Equal(1, ep.CharaArea[2].Body.color.a);	// body 0 after body 2 is drawn again
+		Assert.Equal(1, ep.CharaArea[2].Face.color.a);
+
+		line.EffectID = 100;
+		ep.SetData(line);
+		Assert.Equal("Off", ep.CharaArea[0].GetComponent<Animator>().currentState);
 	}
 }
