@@ -158,13 +158,13 @@ public class HintCtrl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The sprite is still looked up when id is negative, so id must be a valid index even when the
-	/// background is hidden.
+	/// A negative id hides the background and keeps its sprite.
 	/// </summary>
 	public void SetBG (int id)
 	{
 		BG.gameObject.SetActive (id >= 0);
-		BG.sprite = bgSpr [id];
+		if (id >= 0)
+			BG.sprite = bgSpr [id];
 	}
 
 	public void SetBallon (int id)

@@ -86,6 +86,10 @@ public class StaminaTests : EscapeWorld
 		GameManager.Humans()[2].HP = 15;
 		Player.Click(Hint + "HintButton");
 		Assert.Contains(Hint + "Balloon/Message: ヒント3", Player.Screen());
+
+		hint.SetHintData(new CutInData { BGID = -1, Message = "い" });
+		Assert.False(hint.BG.gameObject.activeSelf);
+		Assert.Contains(Hint + "Balloon/Message: い", Player.Screen());
 	}
 
 	[Fact]
