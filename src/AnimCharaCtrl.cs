@@ -129,9 +129,10 @@ public class AnimCharaCtrl : MonoBehaviour {
     /// </summary>
     private static List<AnimCharaCtrl> targets = new List<AnimCharaCtrl>();
 
-    public virtual void OnDestory()
+    public virtual void OnDestroy()
     {
         targets.Remove( this );
+        if( m_materiarl ) Destroy( m_materiarl );
     }
 
     public virtual void Awake() {
@@ -531,8 +532,10 @@ public class AnimCharaCtrl : MonoBehaviour {
 		
 		
 		
-		// The starting pose is set at once; the entry is added only after the delay.
+		// The starting pose is set at once; the entry is added only after the delay, in place of
+		// any entry of its type added meanwhile.
 		yield return new WaitForSeconds (dtime);
+		m_AnimePtList.RemoveAll(dd => dd.m_Type==atype);
 		
 		
 		// targetFrameRate is -1 when unset, which gives a negative m_Wait; that only matters for

@@ -52,9 +52,9 @@ public class UnitCtrl : AnimCharaCtrl
 	}
 
 	
-	public override void OnDestory()
+	public override void OnDestroy()
 	{
-		base.OnDestory();
+		base.OnDestroy();
 		
 		
 	}

@@ -13,9 +13,9 @@ public class UnitEffectCtrl : UnitCtrl
 	{
 
 	}
-	public override void OnDestory()
+	public override void OnDestroy()
 	{
-		base.OnDestory();
+		base.OnDestroy();
 		
 	}
 	// 初期化
