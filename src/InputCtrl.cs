@@ -25,6 +25,7 @@ public class InputCtrl : MonoBehaviour
     private Vector2 m_MoveVec = Vector2.zero;
 
     private Vector2 TouchPosF = Vector2.zero;
+    private Vector2 TouchPosStart = Vector2.zero;
 
     private bool onMouseDownFlg = false;
 	private bool onMouseMoveFlg = false;
@@ -99,15 +100,15 @@ public class InputCtrl : MonoBehaviour
             TouchPos = Input.mousePosition;
 
 			//最初の座標と距離があったらスワイプと認識する
-			if( Vector2.Distance(TouchPosF,TouchPos) > 15)
+			if( Vector2.Distance(TouchPosStart,TouchPos) > 15)
 			{
 				onMouseMoveFlg = true;	
 				inTouchStatus = TouchStatus.SWAIP;
 			}
 
             // Delta is previous position minus current, so it points opposite to the drag, e.g.
-            // dragging right by 10 px gives x = -10. TouchPosF is then advanced so the next frame
-            // measures only its own step.
+            // dragging right by 10 px gives x = -10. TouchPosF is then advanced so the next frame's
+            // delta measures only its own step; the swipe test above measures from TouchPosStart.
             m_MoveVec.x = TouchPosF.x - Input.mousePosition.x;
             m_MoveVec.y = TouchPosF.y - Input.mousePosition.y;
             TouchPosF = Input.mousePosition;
@@ -118,7 +119,7 @@ public class InputCtrl : MonoBehaviour
             // The mouse press wins over touch input in the same frame; touch is only read when no
             // mouse button went down.
             TouchPos = new Vector2( Input.mousePosition.x, Input.mousePosition.y );
-			TouchPosF = TouchPos;
+			TouchPosF = TouchPosStart = TouchPos;
             inTouchStatus = TouchStatus.TOUCH;
 			onMouseDownFlg = true;
         }
@@ -131,7 +132,7 @@ public class InputCtrl : MonoBehaviour
                 if (touch.phase == TouchPhase.Began)
                 {
                     TouchPos = touch.position;
-					TouchPosF = TouchPos;
+					TouchPosF = TouchPosStart = TouchPos;
                     // A second tap reported by the platform becomes DOUBLETAP directly and does
                     // not set onMouseDownFlg, so no swipe tracking starts from it.
                     if (touch.tapCount == 1)

@@ -58,6 +58,15 @@ public class TouchEffectTests : GamePlay
 		Player.Release(100, 80);
 		Assert.Equal(InputCtrl.TouchStatus.NULL, input.GetTouchStatus());
 
+		// a slow drag is a swipe too once it is more than 15 from where it began
+		Player.Wait(0.5f);
+		Player.Touch(100, 100);
+		Player.Move(100, 90);
+		Player.Move(100, 80);
+		Assert.Equal(new Vector2(0, 10), input.GetMoveVec());
+		Player.Release(100, 80);
+		Assert.Equal(InputCtrl.TouchStatus.NULL, input.GetTouchStatus());
+
 		// a touch held past 0.3 s and released is a tap again
 		Player.Wait(0.5f);
 		Player.Touch(100, 100);
