@@ -114,7 +114,8 @@ public class ItemDeatilEventTapCtrl : PanelWindowCtrl
 			// this item's flag advances. The check comes first, so flag 1 with item 0 selected
 			// takes this branch instead of the plain flag 1 line.
 			if (item_fg == 1 && selectItemID == 0) {
-				SingletonMonoBehaviour<GameData>.Instance.GetSoundCtrl ().PlaySE (GameSEType.SE_05);
+				if (fg >= 0)
+					SingletonMonoBehaviour<GameData>.Instance.GetSoundCtrl ().PlaySE (GameSEType.SE_05);
 				CallEventList.Add (new CCallEventData ("このＳＤカードを入れてっと。。。", string.Empty, string.Empty, true));
 				CallEventList.Add (new CCallEventData (CCallEventData.EventType.DELETE_ITEM, 0, -1));
 				CallEventList.Add (new CCallEventData (CCallEventData.EventType.ITEM_FG_ADD, m_ItemID, -1));
@@ -139,7 +140,8 @@ public class ItemDeatilEventTapCtrl : PanelWindowCtrl
 				CallEventList.Add (new CCallEventData (CCallEventData.EventType.DELETE_ITEM, 4, -1));
 				CallEventList.Add (new CCallEventData (CCallEventData.EventType.ITEM_FG_ADD, m_ItemID, -1));
 				CallEventList.Add (new CCallEventData ("あっ。一万円ゲット！", "って、おもちゃのお金かい！", string.Empty, true));
-				SingletonMonoBehaviour<GameData>.Instance.GetSoundCtrl ().PlaySE (GameSEType.SE_06);
+				if (fg >= 0)
+					SingletonMonoBehaviour<GameData>.Instance.GetSoundCtrl ().PlaySE (GameSEType.SE_06);
 
 			} else if (item_fg == 2) {
 				CallEventList.Add (new CCallEventData ("何か挟んであるぞ。", string.Empty, string.Empty, true));
