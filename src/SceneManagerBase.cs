@@ -277,7 +277,8 @@ public class SceneManagerBase : MonoBehaviour, IGameUpDateEvent
             //カーソル
             root_path = "SystemCursor" ;
             obj = GameObject.Find( root_path ) ;
-            obj = new GameObject( root_path ) ;
+            if( obj == null )
+                obj = new GameObject( root_path ) ;
             temp_pos = obj.transform.position ;
             temp_pos.z = root_obj.transform.position.z ;
             obj.transform.parent = root_obj.transform ;
@@ -286,7 +287,8 @@ public class SceneManagerBase : MonoBehaviour, IGameUpDateEvent
             //エフェクト
             root_path = "SystemEffect" ;
             obj = GameObject.Find( root_path ) ;
-            obj = new GameObject( root_path ) ;
+            if( obj == null )
+                obj = new GameObject( root_path ) ;
             temp_pos = obj.transform.position ;
             temp_pos.z = root_obj.transform.position.z - 5.0f ;
             obj.transform.parent = root_obj.transform ;
