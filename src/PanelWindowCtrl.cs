@@ -377,10 +377,8 @@ public class PanelWindowCtrl : MonoBehaviour
 		m_DispFg = op_fg;
 		if(op_fg == false)
 		{
-			// Resets alpha to 1 after closing, so the next fade-in goes up to full opacity rather
-			// than the alpha recorded at init.
-			DispAlpha = 1.0f;
-			
+			// Puts the alpha recorded at init back after closing, so the next fade-in goes up to it
+			// again.
 			if(im)
 			{
 				Color set_col = im.color;

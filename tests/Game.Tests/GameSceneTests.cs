@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// The game screen (GameScene) in play: its start, tap spots, rooms and panels.
@@ -236,10 +237,16 @@ public class GameSceneTests : GamePlay
 	public void TheOtherButtonsOpenAndCloseTheirPanelsAndLeaveForTheTitle()
 	{
 		EnterGame();
+		Image window = Game.m_MassagePanel.GetComponent<Image>();
+		window.color = new Color(1, 1, 1, 0.5f);	// a see-through message window keeps its alpha
+		Game.m_MassagePanel.IntitWindow(PanelWindowCtrl.OpneAnimeType.Alpha);
 		Press("DebugBt9995", 0.5f);
 		Assert.Contains(Msg + "テスト台詞\\nあいうえお", Player.Screen());
 		Press("DisplayManager/MassagePanel/CloseBt", 0.5f);
 		Assert.DoesNotContain(Msg, Player.Screen());
+		Press("DebugBt9995", 0.5f);
+		Assert.Equal(0.5f, window.color.a);
+		Press("DisplayManager/MassagePanel/CloseBt", 0.5f);
 		Press("DebugBt9996", 0.5f);
 		Assert.True(Game.m_ItemViewPanel.IsDisp());
 		Press("DebugBt9998", 0.5f);
