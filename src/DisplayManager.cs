@@ -250,7 +250,8 @@ public class DisplayManager : MonoBehaviour
 		// Messages that give an item, or events of type 0, lock the window against button closes
 		// for a short time.
 		if (ge.GetItemID >= 0 || (int)ge.Type == 0) {
-			StartCoroutine (IEMessageFixing ());
+			StopCoroutine ("IEMessageFixing");
+			StartCoroutine ("IEMessageFixing");
 			return true;
 		}
 		return false;
@@ -258,8 +259,8 @@ public class DisplayManager : MonoBehaviour
 
 	public IEnumerator IEMessageFixing ()
 	{
-		// A second call while the lock is held does nothing and does not extend the 0.5 second
-		// window.
+		// CheckMessageFixing stops a running lock before starting this one, so each locking
+		// message holds for its own 0.5 seconds.
 		if (IsMessageFix == false) {
 			IsMessageFix = true;
 			float time = 0.5f;

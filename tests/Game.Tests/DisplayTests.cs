@@ -71,7 +71,12 @@ public class DisplayTests : EscapeWorld
 		Assert.Equal("Chara1_1", overlay.sprite.name);
 		dm.MessageDispBtn(false);
 		Assert.True(dm.message.MessageBG_SC.activeSelf);
-		Player.Wait(0.6f);
+		Player.Wait(0.3f);
+		dm.MessageDisp(true, new GimmickEvent { CharacterID = 1, FaceID = 1, GetItemID = 4, Type = GimmickEvent.Types.Message });
+		Player.Wait(0.3f);
+		dm.MessageDispBtn(false);	// the second gift holds its own half second
+		Assert.True(dm.message.MessageBG_SC.activeSelf);
+		Player.Wait(0.3f);
 		dm.MessageDispBtn(false);
 		Assert.False(dm.message.MessageBG_SC.activeSelf);
 		Assert.True(dm.zoomView.zoomIcon.activeSelf);
