@@ -206,9 +206,9 @@ public class CommonData
         if (secs >= 1)
         {
             GameManager.Recovery(secs);
-            // The clock is reset to now, so leftover time is dropped: 150 s grants 2 and the extra
-            // 30 s is lost.
-            LastRecoveryTime = now;
+            // The clock moves on by the intervals granted, so leftover time counts: 150 s grants 2
+            // and the extra 30 s carries over.
+            LastRecoveryTime += secs * CST.RecoveryInterval * 10000000;
             GameManager.Save();
         }
     }

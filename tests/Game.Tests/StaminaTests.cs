@@ -23,6 +23,10 @@ public class StaminaTests : EscapeWorld
 		string screen = Player.Screen();
 		Assert.Contains("Header/Buttons/StaminaText: 7/15", screen);
 		Assert.Contains("Header/StaminaWindow/Window/Time: スタミナ切れ！\\n（全回復まで8分）", screen);
+
+		Loaded.Common.LastRecoveryTime -= 55 * TimeSpan.TicksPerSecond;	// with the 5 s left over, a third interval
+		Player.Frame();
+		Assert.Equal(8, Saved.HumanArray[2].HP);
 	}
 
 	[Fact]
