@@ -65,12 +65,6 @@ public class EventEPCtrl : MonoBehaviour
 
 	public void SetData (ADVData advData)
 	{
-		// Effect 100 sets the first character's animator to "Off"; SetEffect plays it again after
-		// resetting every character to "Stay".
-		if (advData.EffectID == 100) {
-			CharaArea [0].GetComponentInChildren<Animator> (true).Play ("Off");
-		}
-
 		SetBG (advData.BGID);
 		SetText (advData.Message);
 		SetBallon (advData.SpeakerID);
@@ -222,6 +216,7 @@ public class EventEPCtrl : MonoBehaviour
 			EventScene_In.GetComponent<Animator> ().Play ("Vibration_BG");
 			break;
 
+		// Effect 100 sets the first character's animator to "Off", after the reset above.
 		case 100:
 			CharaArea [0].GetComponentInChildren<Animator> (true).Play ("Off");
 			break;
