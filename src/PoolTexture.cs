@@ -131,7 +131,7 @@ public class PoolTexture : SingletonMonoBehaviour<PoolTexture>
 	// スプライトのロード
 	Sprite LoadSprite(string fname)
 	{
-		return (Sprite)Resources.Load<Sprite>(fname);
+		return Resources.Load<Sprite>(fname);
 	}
 	
 	public static Sprite LoadSpritePac(string fileName, string spriteName)
