@@ -140,8 +140,7 @@ public class HintCtrl : MonoBehaviour
 
 	private void SetText (string str)
 	{
-		var tsukkomi = str.Replace ("@", "\n");
-		Message.text = tsukkomi;
+		Message.text = str.Replace ("@", "\n");
 	}
 
 	public void SetCharaBody (int area, int id)
