@@ -69,8 +69,8 @@ public class SceneManagerBase : MonoBehaviour, IGameUpDateEvent
                 hsize = 1.0f ;
             }
             int width = ( int )( Screen.width * hsize ) ;
-            int hwwigth = ( int )( Screen.height * hsize ) ;
-            Screen.SetResolution( width, hwwigth, true ) ;
+            int height = ( int )( Screen.height * hsize ) ;
+            Screen.SetResolution( width, height, true ) ;
 
             SingletonSetup() ;
         }
