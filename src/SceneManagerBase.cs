@@ -236,18 +236,18 @@ public class SceneManagerBase : MonoBehaviour, IGameUpDateEvent
         //シングルトン
         if ( GameObject.Find( GameData.SINGLETON_OBJECT_NAME ) == null )
         {
-            GameObject singack = new GameObject( GameData.SINGLETON_OBJECT_NAME ) ;
-            singack.AddComponent< FadeManager >() ;
-            singack.AddComponent< GameData >() ;
-            singack.AddComponent< SoundCtrl >() ;
-            singack.AddComponent< PoolTexture >() ;
-            singack.AddComponent< SaveLoadManager >() ;
-            singack.AddComponent< AssetSceneLoader>() ;
-            SingletonMonoBehaviour<GameData>.Instance.SetSaveLoadManager( singack.GetComponent<SaveLoadManager>() ) ;
+            GameObject singleton_obj = new GameObject( GameData.SINGLETON_OBJECT_NAME ) ;
+            singleton_obj.AddComponent< FadeManager >() ;
+            singleton_obj.AddComponent< GameData >() ;
+            singleton_obj.AddComponent< SoundCtrl >() ;
+            singleton_obj.AddComponent< PoolTexture >() ;
+            singleton_obj.AddComponent< SaveLoadManager >() ;
+            singleton_obj.AddComponent< AssetSceneLoader>() ;
+            SingletonMonoBehaviour<GameData>.Instance.SetSaveLoadManager( singleton_obj.GetComponent<SaveLoadManager>() ) ;
             if( GameData.m_DebugDrawFg == true )
             {
-                singack.AddComponent< DebugDraw >();
-                singack.GetComponent<DebugDraw>().enabled = true ;
+                singleton_obj.AddComponent< DebugDraw >();
+                singleton_obj.GetComponent<DebugDraw>().enabled = true ;
             }
         }
         //タッチ
