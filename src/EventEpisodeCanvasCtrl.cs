@@ -112,7 +112,7 @@ public class EventEpisodeCanvasCtrl : Canvas2DUICtrl
         SingletonMonoBehaviour<GameData>.Instance.GetSoundCtrl().PlaySE(GameSEType.HIT);
         
         // The current screen, passed as the source for every scene change made below.
-        GameScreenType next_scene_type = GameScreenType.EVENT_EP;
+        GameScreenType from_scene_type = GameScreenType.EVENT_EP;
 
         switch (fg)
         {
@@ -130,7 +130,7 @@ public class EventEpisodeCanvasCtrl : Canvas2DUICtrl
                     }
                     else
                     {
-                        SingletonMonoBehaviour<GameData>.Instance.ChageScneFromID(next_scene_type, GameScreenType.GAME,-1,-1);
+                        SingletonMonoBehaviour<GameData>.Instance.ChageScneFromID(from_scene_type, GameScreenType.GAME,-1,-1);
                          SingletonMonoBehaviour<GameData>.Instance.GetSoundCtrl().StopBGM(0);
                     }
                 }
@@ -146,13 +146,13 @@ public class EventEpisodeCanvasCtrl : Canvas2DUICtrl
                 break;
                 
             case 202://プレイブスロットCancel
-                SingletonMonoBehaviour<GameData>.Instance.ChageScneFromID(next_scene_type, GameScreenType.TITLE,-1,-1);
+                SingletonMonoBehaviour<GameData>.Instance.ChageScneFromID(from_scene_type, GameScreenType.TITLE,-1,-1);
                 
                 break;
                 
             // Any button number not listed here returns to the title.
             default:
-                SingletonMonoBehaviour<GameData>.Instance.ChageScneFromID(next_scene_type, GameScreenType.TITLE,-1,-1);
+                SingletonMonoBehaviour<GameData>.Instance.ChageScneFromID(from_scene_type, GameScreenType.TITLE,-1,-1);
                 break;
         }
     }
