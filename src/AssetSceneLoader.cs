@@ -24,9 +24,7 @@ public class AssetSceneLoader : SingletonMonoBehaviour<AssetSceneLoader>
 		// The type is turned into a name, and the lookup matches the object name, not a path.
 		string prefab_name = GameParameter.GetUnitPrefabPath(type, false);
 
-		GameObject prefab = GetGameObjectPrefab(prefab_name);
-
-		return prefab;
+		return GetGameObjectPrefab(prefab_name);
 	}
 
 	public GameObject GetGameObjectPrefab(string PrefabName)
