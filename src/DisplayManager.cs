@@ -249,7 +249,7 @@ public class DisplayManager : MonoBehaviour
 		IsMessageFix = false;
 		// Messages that give an item, or events of type 0, lock the window against button closes
 		// for a short time.
-		if (ge.GetItemID >= 0 || (int)ge.Type == 0) {
+		if (ge.GetItemID >= 0 || ge.Type == GimmickEvent.Types.Event) {
 			StopCoroutine ("IEMessageFixing");
 			StartCoroutine ("IEMessageFixing");
 			return true;
