@@ -263,7 +263,7 @@ public class DisplayManager : MonoBehaviour
 		// message holds for its own 0.5 seconds.
 		if (IsMessageFix == false) {
 			IsMessageFix = true;
-			float time = 0.5f;
+			float time = CST.MessageFixTime;
 			while (time > 0) {
 				time -= Time.deltaTime;
 				yield return null;
