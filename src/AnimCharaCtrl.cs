@@ -245,11 +245,11 @@ public class AnimCharaCtrl : MonoBehaviour {
 				return;
 			}
 			Color Col=m_SpriteRender.color;
-			float addTim=0.2f;
+			float addScale=0.2f;
 			// Fades move alpha by 0.01 per step, so a full fade takes 100 steps, within the 120
 			// the fade entry allows.
 			float addFad=0.01f;
-			float scaleNox=1.0f;
+			float nextScale=1.0f;
 
 			switch (a_data.m_Type) {
 			case ATYPE.TEXCHANGE:
@@ -278,7 +278,7 @@ public class AnimCharaCtrl : MonoBehaviour {
 		case ATYPE.SCALING_CX:
 				if(a_data.m_ProgressFg==PROGRESS.IN)
 				{
-					scaleNox=transform.localScale.x+addTim;
+					nextScale=transform.localScale.x+addScale;
 					// The bound is tested before the step is applied, so scale can pass 1 by up to
 					// 0.2 for one frame before it snaps to 1.
 					if(transform.localScale.x>=1.0f)
@@ -287,29 +287,29 @@ public class AnimCharaCtrl : MonoBehaviour {
 						a_data.m_Status=ASTATUS.END;
 					}
 					else
-						transform.localScale = new Vector3(scaleNox,transform.localScale.y,transform.localScale.z);
+						transform.localScale = new Vector3(nextScale,transform.localScale.y,transform.localScale.z);
 				}
 				else if(a_data.m_ProgressFg==PROGRESS.OUT)
 				{
-					scaleNox=transform.localScale.x-addTim;
+					nextScale=transform.localScale.x-addScale;
 					if(transform.localScale.x<=0.0f)
 					{
 						transform.localScale = new Vector3(0.0f,transform.localScale.y,transform.localScale.z);
 						a_data.m_Status=ASTATUS.END;
 					}
 					else
-						transform.localScale = new Vector3(scaleNox,transform.localScale.y,transform.localScale.z);
+						transform.localScale = new Vector3(nextScale,transform.localScale.y,transform.localScale.z);
 				}
 				else if(a_data.m_ProgressFg==PROGRESS.OUT_OVER)
 				{
-					scaleNox=transform.localScale.x+addTim;
+					nextScale=transform.localScale.x+addScale;
 					if(transform.localScale.x>=2.0f)
 					{
 						transform.localScale = new Vector3(2.0f,transform.localScale.y,transform.localScale.z);
 						a_data.m_Status=ASTATUS.END;
 					}
 					else
-						transform.localScale = new Vector3(scaleNox,transform.localScale.y,transform.localScale.z);
+						transform.localScale = new Vector3(nextScale,transform.localScale.y,transform.localScale.z);
 				}
 			break;
 			
@@ -318,36 +318,36 @@ public class AnimCharaCtrl : MonoBehaviour {
 			case ATYPE.SCALING_CY:
 				if(a_data.m_ProgressFg==PROGRESS.IN)
 				{
-					scaleNox=transform.localScale.y+addTim;
+					nextScale=transform.localScale.y+addScale;
 					if(transform.localScale.y>=1.0f)
 					{
 						transform.localScale = new Vector3(transform.localScale.x,1.0f,transform.localScale.z);
 						a_data.m_Status=ASTATUS.END;
 					}
 					else
-						transform.localScale = new Vector3(transform.localScale.x,scaleNox,transform.localScale.z);
+						transform.localScale = new Vector3(transform.localScale.x,nextScale,transform.localScale.z);
 				}
 				else if(a_data.m_ProgressFg==PROGRESS.OUT)
 				{
-					scaleNox=transform.localScale.y-addTim;
+					nextScale=transform.localScale.y-addScale;
 					if(transform.localScale.y<=0.0f)
 					{
 						transform.localScale = new Vector3(transform.localScale.x,0.0f,transform.localScale.z);
 						a_data.m_Status=ASTATUS.END;
 					}
 					else
-						transform.localScale = new Vector3(transform.localScale.x,scaleNox,transform.localScale.z);
+						transform.localScale = new Vector3(transform.localScale.x,nextScale,transform.localScale.z);
 				}
 				else if(a_data.m_ProgressFg==PROGRESS.OUT_OVER)
 				{
-					scaleNox=transform.localScale.y+addTim;
+					nextScale=transform.localScale.y+addScale;
 					if(transform.localScale.y>=2.0f)
 					{
 						transform.localScale = new Vector3(transform.localScale.x,2.0f,transform.localScale.z);
 						a_data.m_Status=ASTATUS.END;
 					}
 					else
-						transform.localScale = new Vector3(transform.localScale.x,scaleNox,transform.localScale.z);
+						transform.localScale = new Vector3(transform.localScale.x,nextScale,transform.localScale.z);
 				}
 				break;
 			case ATYPE.APPEA_DEAD_EFFECT_A:
@@ -371,9 +371,9 @@ public class AnimCharaCtrl : MonoBehaviour {
 				{
 					a_data.m_Status=ASTATUS.END;
 				}
-				addTim=0.1f;
-				scaleNox=transform.localScale.x+addTim;
-				transform.localScale = new Vector3(scaleNox,scaleNox,scaleNox);//ｘｙｚ同値
+				addScale=0.1f;
+				nextScale=transform.localScale.x+addScale;
+				transform.localScale = new Vector3(nextScale,nextScale,nextScale);//ｘｙｚ同値
 				break;
 				
 				
