@@ -32,7 +32,7 @@ public class UICtrl : UIDrawBase
 	/// <summary>
 	/// Holds the Time.time at which the current message started.
 	/// </summary>
-	private float   massage_time_effect=0.2f;
+	private float   massage_start_time=0.2f;
 
     void Awake()
     {
@@ -96,7 +96,7 @@ public class UICtrl : UIDrawBase
 
 		m_massage_time = 5.0f;
 		this.massage_offset = -this.massage_offset;
-		massage_time_effect = Time.time;
+		massage_start_time = Time.time;
 	}
 
 
@@ -151,12 +151,12 @@ public class UICtrl : UIDrawBase
 			float ttime=1.0f;
 			// The message shows for 5 s at full alpha, then fades over 1 s. Alpha is 1 + (start +
 			// 5 - now), clamped to 1, so at start + 5.5 it is 0.5.
-			if((m_massage_time+massage_time_effect+ttime)>Time.time)
+			if((m_massage_time+massage_start_time+ttime)>Time.time)
 			{
 				alpha = 1.0f;
-				if((m_massage_time+massage_time_effect)<(Time.time+ttime))
+				if((m_massage_time+massage_start_time)<(Time.time+ttime))
 				{
-					alpha += (m_massage_time+massage_time_effect)-Time.time;
+					alpha += (m_massage_time+massage_start_time)-Time.time;
 				}
 				if(alpha>1.0f)
 				{
