@@ -148,13 +148,13 @@ public class UICtrl : UIDrawBase
 		// Messages are still drawn during a pause.
 		if(this.m_massage_time>0.0f)
 		{
-			float ttime=1.0f;
+			float fade_time=1.0f;
 			// The message shows for 5 s at full alpha, then fades over 1 s. Alpha is 1 + (start +
 			// 5 - now), clamped to 1, so at start + 5.5 it is 0.5.
-			if((m_massage_time+massage_start_time+ttime)>Time.time)
+			if((m_massage_time+massage_start_time+fade_time)>Time.time)
 			{
 				alpha = 1.0f;
-				if((m_massage_time+massage_start_time)<(Time.time+ttime))
+				if((m_massage_time+massage_start_time)<(Time.time+fade_time))
 				{
 					alpha += (m_massage_time+massage_start_time)-Time.time;
 				}
