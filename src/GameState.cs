@@ -201,14 +201,14 @@ public class CommonData
         long now = UnbiasedTime.Instance.Now().Ticks;
         long sub = now-LastRecoveryTime;
         // Ticks to whole intervals, e.g. 150 s gives 1500000000 / 10000000 / 60 = 2.
-        long secs= sub/10000000 / CST.RecoveryInterval ;
+        long intervals= sub/10000000 / CST.RecoveryInterval ;
         
-        if (secs >= 1)
+        if (intervals >= 1)
         {
-            GameManager.Recovery(secs);
+            GameManager.Recovery(intervals);
             // The clock moves on by the intervals granted, so leftover time counts: 150 s grants 2
             // and the extra 30 s carries over.
-            LastRecoveryTime += secs * CST.RecoveryInterval * 10000000;
+            LastRecoveryTime += intervals * CST.RecoveryInterval * 10000000;
             GameManager.Save();
         }
     }
