@@ -45,8 +45,8 @@ public class SaveDataManager : MonoBehaviour {
     {
         // Compared in whole seconds: ticks / 10000000.
         long secs = savedata.SavedTime / 10000000;
-        long next = UnbiasedTime.Instance.Now().Ticks / 10000000;
-        long ret = next - secs;
+        long now = UnbiasedTime.Instance.Now().Ticks / 10000000;
+        long ret = now - secs;
         // A clock earlier than the saved time gives 0, not a negative value.
         if (ret < 0) ret = 0;
         savedata.ElapsedTime = ret;
