@@ -22,7 +22,7 @@ public class PostingSNS : MonoBehaviour
 	void Init ()
 	{
 		// Indexed by stage ID, so stage IDs must be 0-7.
-		PostText = new string[8];
+		PostText = new string[CST.StageNumMax];
 
 		PostText [0] = "序章クリア！";
 		PostText [1] = "１章ハル編クリア！";
