@@ -185,8 +185,7 @@ public class BGCtrlPanel : PanelWindowCtrl
     /////////////////////////////////////////////////////
     public bool TestBackRoom(int ActiveRoomID)
     {
-        int temp = m_EventBGCtrls[ActiveRoomID].m_BackBGID;
-        if (temp < 0) return false;
+        if (m_EventBGCtrls[ActiveRoomID].m_BackBGID < 0) return false;
         
         return true;
     }
