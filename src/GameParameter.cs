@@ -48,8 +48,7 @@ public class GameParameter {
 	public static Vector3 GetFAPPosVec(int pos, int fg = 1) {
 		float range_x = 16.0f;
 		float range_y = 15.0f;
-		int index = pos;
-		Vector3 base_vec = m_FAPPosVec[index];
+		Vector3 base_vec = m_FAPPosVec[pos];
 		float add_x = Random.Range(0.0f, range_x);
 		float add_y = Random.Range(0.0f, range_y);
 		return new Vector3(base_vec.x + add_x, base_vec.y + add_y, base_vec.z);
