@@ -71,8 +71,8 @@ public class PartsDispCtrl : MonoBehaviour
 	{
 		if (IsIEBusy == false) {
 			IsIEBusy = true;
-			float time = 0.5f;
-			float onetime = 0.1f;
+			float time = VibrationTime;
+			float onetime = VibrationOneTime;
 			int dir = 1;
 
 			while (time >= 0) {
@@ -85,7 +85,7 @@ public class PartsDispCtrl : MonoBehaviour
 				time -= Time.deltaTime;
 				onetime -= Time.deltaTime;
 				if (onetime < 0) {
-					onetime = 0.1f;
+					onetime = VibrationOneTime;
 					dir *= -1;
 				}
 
