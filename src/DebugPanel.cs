@@ -314,9 +314,9 @@ public class DebugPanel : MonoBehaviour
         // This assumes there are at least 8 stages and touches only the first 8.
         for (int i = 0; i < 8; i++)
         {
-            // Only stages at value 0 or Unknown are raised to Unlock. Stages that are already
+            // Only stages at Lock or Unknown are raised to Unlock. Stages that are already
             // further along keep their progress.
-            if ((int)stages[i].Progress == 0 ||
+            if (stages[i].Progress == StageData.ProgressTypes.Lock ||
                 stages[i].Progress == StageData.ProgressTypes.Unknown)
             {
                 stages[i].Progress = StageData.ProgressTypes.Unlock;
