@@ -458,14 +458,14 @@ public class GameSubUICanvasCtrl : Canvas2DUICtrl
 			// Both social actions check reachability first. With no network they show notice 1
 			// instead.
 			if (Application.internetReachability == NetworkReachability.NotReachable) {
-				OpenWindow (UIWndEventType.NOTICE, true, 1);
+				OpenWindow (UIWndEventType.NOTICE, true, (int)UIWndNoticeEventType.CommunicationError);
 			} else {
 				OpenWindow (UIWndEventType.TW_SEND, true);
 			}
 			break;
 		case 2:
 			if (Application.internetReachability == NetworkReachability.NotReachable) {
-				OpenWindow (UIWndEventType.NOTICE, true, 1);
+				OpenWindow (UIWndEventType.NOTICE, true, (int)UIWndNoticeEventType.CommunicationError);
 			} else {
 				OpenWindow (UIWndEventType.TW_FORRO, true);
 			}
