@@ -34,7 +34,6 @@ public class GameSceneTests : GamePlay
 {
 	void Swipe(float down) { Player.Touch(320, 500); Player.Move(320, 500 - down); Player.Release(320, 500 - down); Player.Wait(1); }
 
-	// A5
 	[Fact]
 	public void TheGameStartsInRoom0WithFullLifeAndTheStoryReset()
 	{
@@ -64,7 +63,6 @@ public class GameSceneTests : GamePlay
 		Assert.True(Obj("BGCtrlPanel/Scroll/Room03/Camera").activeSelf);
 	}
 
-	// A6
 	[Fact]
 	public void TapSpotsRunTheStoryEventsOfTheirRoom()
 	{
@@ -130,7 +128,6 @@ public class GameSceneTests : GamePlay
 		Assert.False(Game.m_MassagePanel.IsActive());
 	}
 
-	// A8
 	[Fact]
 	public void ItemBoxesShowGotItemsSelectOrOpenThemAndCloseOnDelete()
 	{
@@ -162,7 +159,6 @@ public class GameSceneTests : GamePlay
 		Assert.True(Obj("ItemViewPanel/Camera/State2").activeSelf);
 	}
 
-	// A9
 	[Fact]
 	public void TheBackButtonAndADownSwipeReturnToTheBackRoom()
 	{
@@ -201,7 +197,6 @@ public class GameSceneTests : GamePlay
 		Assert.Equal(0, Room);
 	}
 
-	// A10
 	[Fact]
 	public void AHintCostsFiveLifeOrOpensThePointPanelWhichAddsTen()
 	{
@@ -232,7 +227,6 @@ public class GameSceneTests : GamePlay
 		Assert.False(Game.m_PointCMPanel.IsActive());
 	}
 
-	// A11
 	[Fact]
 	public void TheOtherButtonsOpenAndCloseTheirPanelsAndLeaveForTheTitle()
 	{
