@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// A22: the DebugDraw overlay, OnDebug, GameSceneManager.OnEvent and DebugLog's level filter.
+/// The DebugDraw overlay, OnDebug, GameSceneManager.OnEvent and DebugLog's level filter.
 public class DebugOverlayTests : World
 {
 	public DebugOverlayTests()

@@ -2,7 +2,7 @@ using System;
 using Xunit;
 using P = StageData.ProgressTypes;
 
-/// B10 the debug panel, in the episode phase only.
+/// The debug panel, in the episode phase only.
 public class DebugPanelTests : EscapeWorld
 {
 	const string D = "DebugCanvas/";

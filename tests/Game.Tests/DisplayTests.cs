@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// B8 DisplayManager's calls on the stage screen, B9 the story lines (EventEPCtrl).
+/// DisplayManager's calls on the stage screen and the story lines (EventEPCtrl).
 public class DisplayTests : EscapeWorld
 {
 	DisplayManager Screen(Action<GameState> save = null)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// A4: the episode screen, entered from the title and, as the ending, from the game.
+/// The episode screen, entered from the title and, as the ending, from the game.
 public class EpisodeTests : World
 {
 	const string Panel = "EventEpisodeCanvas/EventEpPanel/", CM = "EventEpisodeCanvas/PointCMPanel/";

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// A7: the escape room of story 000 from room 0 to the ending, and its dial lock.
+/// The escape room of story 000 from room 0 to the ending, and its dial lock.
 public class EscapeTests : GamePlay
 {
 	const string View = "ItemViewPanel/";

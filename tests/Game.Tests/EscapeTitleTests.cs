@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using P = StageData.ProgressTypes;
 
-/// B1 start, B2 title taps, B3 episode buttons.
+/// Start, title taps and episode buttons.
 public class EscapeTitleTests : EscapeWorld
 {
 	const string Start = "Title/TitlePanel/StartRoot/StartButton";

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// A23: GameData's other public calls.
+/// GameData's other public calls.
 public class GameDataCallTests : World
 {
 	GameData StartMain()

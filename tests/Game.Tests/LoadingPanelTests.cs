@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// A24: the loading panel (LoadingAnimeCtrl) made from its prefab by CreatePrefab.
+/// The loading panel (LoadingAnimeCtrl) made from its prefab by CreatePrefab.
 public class LoadingPanelTests : World
 {
 	[Fact]

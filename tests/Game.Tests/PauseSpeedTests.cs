@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// A21: SetPause (AnimCharaCtrl's pause and resume of the started units) and SetGameSpeed3X.
+/// SetPause (AnimCharaCtrl's pause and resume of the started units) and SetGameSpeed3X.
 public class PauseSpeedTests : World
 {
 	GameData StartMain()

@@ -2,7 +2,7 @@ using System.Web;
 using UnityEngine;
 using Xunit;
 
-/// B11 SNS posting: the stage's text, URL-escaped, in the LINE and Twitter addresses.
+/// SNS posting: the stage's text, URL-escaped, in the LINE and Twitter addresses.
 public class PostingSnsTests : EscapeWorld
 {
 	[Fact]

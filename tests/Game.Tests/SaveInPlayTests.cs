@@ -1,6 +1,6 @@
 using Xunit;
 
-/// A17 in play: pausing, quitting and closing the option or status panel write the save.
+/// In play: pausing, quitting and closing the option or status panel write the save.
 public class SaveInPlayTests : World
 {
 	static SaveLoadData100.CCountData Count() { return SingletonMonoBehaviour<GameData>.Instance.GetSaveLoadData().GetCountData(); }

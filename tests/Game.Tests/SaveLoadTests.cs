@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// A17: GameData's save and load through SaveLoadManager, started as the main scene manager starts it.
+/// GameData's save and load through SaveLoadManager, started as the main scene manager starts it.
 public class SaveLoadTests : World
 {
 	static GameData Boot()

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// B14 the small pieces of the escape game's screen.
+/// The small pieces of the escape game's screen.
 public class SmallPiecesTests : EscapeWorld
 {
 	[Fact]

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// A18: SoundCtrl's ids to clips, played at the set volume.
+/// SoundCtrl's ids to clips, played at the set volume.
 public class SoundTests : World
 {
 	// id:clip ("-" = no clip), as SoundCtrl maps them

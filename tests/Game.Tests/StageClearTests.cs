@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using P = StageData.ProgressTypes;
 
-/// B4 stage clear, B12 the save (SaveDataManager).
+/// Stage clear and the save (SaveDataManager).
 public class StageClearTests : EscapeWorld
 {
 	[Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// B13: a stage's tables load from Resources under the suffix that CST.GetSuffix gives.
+/// A stage's tables load from Resources under the suffix that CST.GetSuffix gives.
 public class StageTableTests : World
 {
 	[Fact]

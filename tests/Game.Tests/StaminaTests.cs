@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using Status = AdfurikunMovieRewardUtility.ADF_MovieStatus;
 
-/// B5 stamina, B6 the hint window, B7 the CM window and ads.
+/// Stamina, the hint window, the CM window and ads.
 public class StaminaTests : EscapeWorld
 {
 	const string Hint = "Header/HintWindow/";

@@ -2,8 +2,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// A12 the sub UI's panels and blockers, A13 the sound slider, A14 notices, A15 the accounting
-/// panel, A16 the full-screen ad panel.
+/// The sub UI's panels and blockers, the sound slider, notices, the accounting panel and the
+/// full-screen ad panel.
 public class SubUITests : World
 {
 	const string Sub = "SubUIPac/MainCanvas/";

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// A20: the rising text effects (ValueTextCtrl) and UICtrl's effects drawn in OnGUI.
+/// The rising text effects (ValueTextCtrl) and UICtrl's effects drawn in OnGUI.
 public class TextEffectTests : World
 {
 	const string Parent = "UIPac/MainCanvas/ValueEffect";

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// A1 boot into the title, A2 the title's buttons, A3 the scene change they start.
+/// Boot into the title, the title's buttons and the scene change they start.
 public class TitleTests : World
 {
 	const string StartPanel = "TitleCanvas/StartSelectPanel/", StagePanel = "TitleCanvas/StageSelectPanel/";

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// A19: mouse input through InputCtrl, the touch effect unit and the line effect.
+/// Mouse input through InputCtrl, the touch effect unit and the line effect.
 public class TouchEffectTests : GamePlay
 {
 	InputCtrl StartMain()
