@@ -1,4 +1,4 @@
-// Stands in for the Unity scene "MainScene": the main scene manager (family A's start), the UI camera
+// Stands in for the Unity scene "MainScene": the main scene manager (the scene framework's start), the UI camera
 // and the sub UI canvas ("SubUIPac/MainCanvas") with its buttons, input blockers and seven panels.
 using UnityEngine;
 using UnityEngine.UI;
