@@ -57,9 +57,7 @@ public class EventEPCtrl : MonoBehaviour
 		DispBaloon (str.Length > 0);
 
 		// '@' marks a line break in the scene data.
-		var tsukkomi = str.Replace ("@", "\n");
-
-		Message.text = tsukkomi;
+		Message.text = str.Replace ("@", "\n");
 	}
 
 
