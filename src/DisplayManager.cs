@@ -247,7 +247,7 @@ public class DisplayManager : MonoBehaviour
 	public bool CheckMessageFixing(GimmickEvent ge)
 	{
 		IsMessageFix = false;
-		// Messages that give an item, or events of type 0, lock the window against button closes
+		// Messages that give an item, or events of type Event, lock the window against button closes
 		// for a short time.
 		if (ge.GetItemID >= 0 || ge.Type == GimmickEvent.Types.Event) {
 			StopCoroutine ("IEMessageFixing");
